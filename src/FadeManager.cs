@@ -11,6 +11,14 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
 	//フェード中化を表すフラグ
 	private bool isFading;
 
+	void Awake()
+	{
+		//シーンをまたいで残す
+		DontDestroyOnLoad(this.gameObject);
+		//白い画像を GUI.color で黒にする
+		blackTexture = Texture2D.whiteTexture;
+	}
+
 	public void OnGUI()
 	{
 		if (!isFading)

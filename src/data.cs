@@ -26,7 +26,7 @@ public class data : MonoBehaviour
     public string[] sthdr6b = new string[10];
     public string savethdr7;
     public string[] sthdr7 = new string[10];
-    public string[] sthdr7b = new string[10];
+    public string[] sthdr7b = new string[20];
 
     //街ステータス表示
     public string d1;
