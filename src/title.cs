@@ -94,23 +94,23 @@ public class title : MonoBehaviour {
 				p=2;
 
 
-				int n01 =PlayerPrefs.GetInt("stg1-5",1);//日付
-				int n02=PlayerPrefs.GetInt("stg1-7",0);//hp
+				int day1 =PlayerPrefs.GetInt("stg1-5",1);//日付
+				int hp1=PlayerPrefs.GetInt("stg1-7",0);//hp
 				sld1=PlayerPrefs.GetString("stgi1-3","");//中の凛lv
 				if(sld1!=""){ld1 = sld1.Split (',');}
-				d1=n01+"日目\n"+"凛のLV:"+ld1[1]+"\nHP:"+n02;//ボタンの表示
+				d1=day1+"日目\n"+"凛のLV:"+ld1[1]+"\nHP:"+hp1;//ボタンの表示
 
-				int n03 =PlayerPrefs.GetInt("stg2-5",1);//日付
-				int n04=PlayerPrefs.GetInt("stg2-7",0);//hp
+				int day2 =PlayerPrefs.GetInt("stg2-5",1);//日付
+				int hp2=PlayerPrefs.GetInt("stg2-7",0);//hp
 				sld2=PlayerPrefs.GetString("stgi2-3","");//中の凛lv
 				if(sld2!=""){ld2 = sld2.Split (',');}
-				d2=n03+"日目\n"+"凛のLV:"+ld2[1]+"\nHP:"+n04;//ボタンの表示
+				d2=day2+"日目\n"+"凛のLV:"+ld2[1]+"\nHP:"+hp2;//ボタンの表示
 
-				int n05 =PlayerPrefs.GetInt("stg3-5",1);//日付
-				int n06=PlayerPrefs.GetInt("stg3-7",0);//hp
+				int day3 =PlayerPrefs.GetInt("stg3-5",1);//日付
+				int hp3=PlayerPrefs.GetInt("stg3-7",0);//hp
 				sld3=PlayerPrefs.GetString("stgi3-3","");//中の凛lv
 				if(sld3!=""){ld3 = sld3.Split (',');}
-				d3=n05+"日目\n"+"凛のLV:"+ld3[1]+"\nHP:"+n06;//ボタンの表示
+				d3=day3+"日目\n"+"凛のLV:"+ld3[1]+"\nHP:"+hp3;//ボタンの表示
 			}
 
 		}
