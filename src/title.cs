@@ -66,8 +66,8 @@ public class title : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)buttonsize;
 
 		if(p==1){
-			Rect ButtonCaps= new Rect( 800*sw, 670*sh, 200*sw, 90*sh );							
-			GUI.Button(ButtonCaps,"Lording...",buttonStyle3);	
+			Rect ButtonLoading= new Rect( 800*sw, 670*sh, 200*sw, 90*sh );							
+			GUI.Button(ButtonLoading,"Lording...",buttonStyle3);	
 		}
 
 
@@ -76,10 +76,10 @@ public class title : MonoBehaviour {
 		if(p==0){
 
 
-			Rect ButtonR = new Rect( 150*sw, 670*sh, 200*sw, 90*sh );			
+			Rect ButtonStart = new Rect( 150*sw, 670*sh, 200*sw, 90*sh );			
 
 
-			if (GUI.Button(ButtonR,"初めから\nstart",buttonStyle)){				
+			if (GUI.Button(ButtonStart,"初めから\nstart",buttonStyle)){				
 				p=1;		
 				r=0;
 				PlayerPrefs.SetInt("tg1loadno",r);
